@@ -58,6 +58,6 @@ public class MainMenuScene : MonoBehaviour {
 	public void RateUsPressed()
 	{
 		audiosource.PlayOneShot (clickSound);
-		
+		AGameUtils.rateUsLink ();
 	}
 }
