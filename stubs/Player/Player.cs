@@ -19,7 +19,7 @@ public static class Player {
 		Time.timeScale = 1;
 		Engine.quit = false;
 		Application.LoadLevel (0);
-		Frames (2);
+		Frames (1);
 	}
 
 	public static bool Command (string line) {
@@ -54,12 +54,13 @@ public static class Player {
 		default:
 			return Error ("unknown command " + words [0]);
 		}
-		Frames (2);                                              // a scene loaded at the end of the first frame starts in the second
+		Frames (1);
 		return !Engine.quit;
 	}
 
 	static void Frames (int count) {
-		for (int i = 0; i < count && !Engine.quit; i++) Engine.Frame ();
+		for (int i = 0; i < count && !Engine.quit; i++)
+			if (Engine.Frame () && i == count - 1) count++;          // a scene loaded at the end of the last frame starts in one more
 	}
 
 	static bool Error (string message) {

@@ -136,7 +136,7 @@ namespace UnityEngine {
 
 		static bool Alive (Component c) { return c.gameObject && c.gameObject.activeInHierarchy; }
 
-		public static void Frame () {
+		public static bool Frame () {                              // true when a scene was loaded at its end
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (var b in Behaviours ())
@@ -165,7 +165,9 @@ namespace UnityEngine {
 				pending = -1;
 				Console.WriteLine ("Scene loaded: " + scenes [loadedLevel].name);
 				scenes [loadedLevel].build ();
+				return true;
 			}
+			return false;
 		}
 
 		static List<MonoBehaviour> Behaviours () { return Active ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList (); }
