@@ -71,9 +71,14 @@ public class DriveTests : Game {
 			Play ("click PlayContinue");
 			for (int i = 0; i < picks [level - 1]; i++) Play ("drive PickPoint", "wait 3.5");
 			for (int i = 0; i < drops [level - 1]; i++) Play ("drive DropPoint", "wait 2");
-			Assert.Contains ("Scene loaded: GameOverScene", Play ("wait 5", "click Next"));
+			Assert.Contains ("Scene loaded: GameOverScene", Play ("wait 5"));
 			Assert.Equal ("LevelComplete", PlayerPrefs.GetString ("GameOver"));
+			if (level < 10) Play ("click Next");
 		}
+		Assert.False (Shown ("Next"));                                     // no level after the 10th
+		Assert.DoesNotContain ("Exception", Play ("click MainMenu", "click Play"));
+		Assert.False (Locked (10));
+		Assert.Equal ("2D/LevelSelection/10_2", Sprite ("10"));
 	}
 
 	[Fact]

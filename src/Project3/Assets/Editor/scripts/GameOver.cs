@@ -36,7 +36,7 @@ public class GameOver : MonoBehaviour {
 		Debug.Log (PlayerPrefs.GetString ("GameOver"));
 		if(PlayerPrefs.GetString("GameOver").Contains ("LevelComplete"))
 		{
-			if(PlayerPrefs.GetInt("LevelID") == PlayerPrefs.GetInt("UnlockedLevel"))
+			if(PlayerPrefs.GetInt("LevelID") == PlayerPrefs.GetInt("UnlockedLevel") && PlayerPrefs.GetInt("LevelID") < 10)   //No level after the 10th
 			{
 				PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel")+1);          //Unlock next level
 			}
