@@ -11,7 +11,7 @@ namespace UnityEngine {
 		public static implicit operator bool (Object o) { return !ReferenceEquals (o, null) && !o.destroyed; }
 
 		public static void Destroy (GameObject obj, float t = 0f) {
-			Engine.destroys.Add ((obj, Time.time + t));
+			Engine.destroys.Add ((obj, Engine.clock + t));
 		}
 
 		public override string ToString () { return name; }
@@ -117,8 +117,9 @@ namespace UnityEngine {
 	public static class Engine {
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		static readonly List<(string name, Action build)> scenes = new List<(string, Action)> ();
-		static List<(MonoBehaviour owner, IEnumerator routine, float until)> coroutines = new List<(MonoBehaviour, IEnumerator, float)> ();
-		internal static List<(GameObject obj, float at)> destroys = new List<(GameObject, float)> ();
+		static List<(MonoBehaviour owner, IEnumerator routine, double until)> coroutines = new List<(MonoBehaviour, IEnumerator, double)> ();
+		internal static List<(GameObject obj, double at)> destroys = new List<(GameObject, double)> ();
+		internal static double clock;                               // scaled seconds since the start
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
 		static int pending = -1;
 		internal static int loadedLevel;
@@ -138,7 +139,7 @@ namespace UnityEngine {
 
 		public static bool Frame () {                              // true when a scene was loaded at its end
 			Time.deltaTime = 0.02f * Time.timeScale;
-			Time.time += Time.deltaTime;
+			clock += Time.deltaTime;
 			foreach (var b in Behaviours ())
 				if (!b.started && b.enabled && Alive (b)) { b.started = true; Call (b, "Start", null); }
 			foreach (var b in Behaviours ())
@@ -146,11 +147,11 @@ namespace UnityEngine {
 			foreach (var c in coroutines.ToList ()) {
 				coroutines.Remove (c);
 				if (!c.owner.gameObject) continue;                  // a coroutine ends with its object
-				if (Time.time < c.until - 0.0001f) coroutines.Add (c);
+				if (clock < c.until - 0.0001) coroutines.Add (c);
 				else Step (c.owner, c.routine);
 			}
 			Physics ();
-			foreach (var d in destroys.Where (d => d.at <= Time.time + 0.0001f).ToList ()) {
+			foreach (var d in destroys.Where (d => d.at <= clock + 0.0001).ToList ()) {
 				destroys.Remove (d);
 				Remove (d.obj);
 			}
@@ -186,7 +187,7 @@ namespace UnityEngine {
 				return;
 			}
 			var wait = routine.Current as WaitForSeconds;
-			coroutines.Add ((owner, routine, Time.time + (wait == null ? 0 : wait.seconds)));
+			coroutines.Add ((owner, routine, clock + (wait == null ? 0 : wait.seconds)));
 		}
 
 		internal static object Call (MonoBehaviour b, string methodName, object value) {

@@ -25,7 +25,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime;
-		public static float time;
 		public static float timeScale = 1;
 	}
 
