@@ -71,8 +71,10 @@ public static class Player {
 	static void Show (GameObject g, string indent) {
 		if (!g || !g.activeSelf) return;
 		var line = indent + g.name;
-		if (g.GetComponent<Text> () != null) line += " \"" + g.GetComponent<Text> ().text + "\"";
-		if (g.GetComponent<Image> () != null && g.GetComponent<Image> ().sprite != null) line += " [" + g.GetComponent<Image> ().sprite + "]";
+		var text = g.GetComponent<Text> ();
+		var image = g.GetComponent<Image> ();
+		if (text != null) line += " \"" + text.text + "\"";
+		if (image != null && image.sprite != null) line += " [" + image.sprite + "]";
 		if (g.transform.position.magnitude > 0) line += " at " + g.transform.position;
 		if (g.transform.eulerAngles.magnitude > 0) line += " turned " + g.transform.eulerAngles;
 		Console.WriteLine (line);
