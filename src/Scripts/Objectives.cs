@@ -132,7 +132,7 @@ public class Objectives : MonoBehaviour
 		Debug.Log ("I am in ObjectiveScript Trigger");
 
 		if (collider.gameObject.tag == "passenger") {
-			Destroy (collider.gameObject);                       // the passenger who got in, not the first one found
+			Destroy (collider.gameObject);                       // the passenger who got in
 			StartCoroutine ("StartLimo");
 		}
 		if (collider.gameObject.tag == "PickPoint") {
